@@ -1,0 +1,37 @@
+using System;
+using System.Text;
+
+namespace Aldario.Common.TypeConversions
+{
+    /// <summary>
+    /// Re-reads text whose characters were decoded with the wrong single-byte code page, by mapping
+    /// each character back to its byte and decoding that byte with the other page.
+    /// </summary>
+    public static class CodepageConverter
+    {
+        public static string ConvertToCyrillicCodepage(string text)
+        {
+            return convertToCodepage(text, 1252, 1251);
+        }
+        public static string ConvertFromCyrillicToEuropeanCodepage(string text)
+        {
+            return convertToCodepage(text, 1251, 1252);
+        }
+
+        private static string convertToCodepage(string text, int srcCodePage, int destCodePage)
+        {
+            // Null is treated as empty, so the result is then empty, not an exception.
+            if (null == text)
+                text = string.Empty;
+
+            char[] chars = text.ToCharArray();
+            // Characters the source page cannot represent become a replacement byte, so the round
+            // trip is lossy for them.
+            byte[] buf = Encoding.GetEncoding(srcCodePage).GetBytes(chars);
+            // Convert the buffer into a Unicode string.
+            string conv = Encoding.GetEncoding(destCodePage).GetString(buf);
+            return conv;
+        }
+
+    }
+}
