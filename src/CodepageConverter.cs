@@ -9,6 +9,12 @@ namespace Aldario.Common.TypeConversions
     /// </summary>
     public static class CodepageConverter
     {
+        static CodepageConverter()
+        {
+            // .NET has the Windows code pages only once this provider is registered.
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
+
         public static string ConvertToCyrillicCodepage(string text)
         {
             return convertToCodepage(text, 1252, 1251);
