@@ -95,8 +95,7 @@ namespace Aldario.Common.TypeConversions
             {
                 ret = ret.Replace(str, string.Empty);
             }
-            ret = ret.Trim();
-            return ret;
+            return ret.Trim();
         }
 
         public static uint AldarioHexOrDecStringToUInt(string aldarioHexString)

@@ -30,13 +30,11 @@ namespace Aldario.Common.TypeConversions
             if (null == text)
                 text = string.Empty;
 
-            char[] chars = text.ToCharArray();
             // Characters the source page cannot represent become a replacement byte, so the round
             // trip is lossy for them.
-            byte[] buf = Encoding.GetEncoding(srcCodePage).GetBytes(chars);
+            byte[] buf = Encoding.GetEncoding(srcCodePage).GetBytes(text);
             // Convert the buffer into a Unicode string.
-            string conv = Encoding.GetEncoding(destCodePage).GetString(buf);
-            return conv;
+            return Encoding.GetEncoding(destCodePage).GetString(buf);
         }
 
     }
