@@ -71,10 +71,6 @@ namespace Aldario.Common.TypeConversions
                 aldarioHexString = AldarioHexOrIntStringToRegularHexOrIntString(aldarioHexString);
                 return long.Parse(aldarioHexString, NumberStyles.HexNumber);
             }
-            else if (aldarioHexString.Length >= 10)
-            {
-                return long.Parse(aldarioHexString);
-            }
             else
             {
                 return long.Parse(aldarioHexString);
