@@ -107,7 +107,7 @@ namespace Aldario.Common.TypeConversions
             {
                 aldarioHexString = AldarioHexOrIntStringToRegularHexOrIntString(aldarioHexString);
                 // HexNumber has no sign, so "FFFFFFFF" gives 4294967295.
-                return uint.Parse(aldarioHexString, System.Globalization.NumberStyles.HexNumber);
+                return uint.Parse(aldarioHexString, NumberStyles.HexNumber);
             }
             else
             {
@@ -130,7 +130,7 @@ namespace Aldario.Common.TypeConversions
                 aldarioHexString = AldarioHexOrIntStringToRegularHexOrIntString(aldarioHexString);
                 // Hex input is read as two's complement: "FFh" gives -1, and more than two digits
                 // overflows.
-                return sbyte.Parse(aldarioHexString, System.Globalization.NumberStyles.HexNumber);
+                return sbyte.Parse(aldarioHexString, NumberStyles.HexNumber);
             }
             else
             {
@@ -152,7 +152,7 @@ namespace Aldario.Common.TypeConversions
             {
                 aldarioHexString = AldarioHexOrIntStringToRegularHexOrIntString(aldarioHexString);
                 // "8000h" gives -32768; values over four hex digits throw OverflowException.
-                return short.Parse(aldarioHexString, System.Globalization.NumberStyles.HexNumber);
+                return short.Parse(aldarioHexString, NumberStyles.HexNumber);
             }
             else
             {
@@ -173,7 +173,7 @@ namespace Aldario.Common.TypeConversions
             {
                 aldarioHexString = AldarioHexOrIntStringToRegularHexOrIntString(aldarioHexString);
                 // "FFFFFFFFh" gives -1, while decimal input above 2147483647 throws.
-                return int.Parse(aldarioHexString, System.Globalization.NumberStyles.HexNumber);
+                return int.Parse(aldarioHexString, NumberStyles.HexNumber);
             }
             else
             {
