@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 
 namespace Aldario.Common.TypeConversions
@@ -10,10 +11,10 @@ namespace Aldario.Common.TypeConversions
         /// </summary>
         public static bool IsHexString(string valueString)
         {
-            return valueString.EndsWith("h", System.StringComparison.OrdinalIgnoreCase)
-                   || valueString.StartsWith("0x", System.StringComparison.OrdinalIgnoreCase)
-                   || valueString.StartsWith("16#", System.StringComparison.OrdinalIgnoreCase)
-                   || valueString.StartsWith("#x", System.StringComparison.OrdinalIgnoreCase);
+            return valueString.EndsWith("h", StringComparison.OrdinalIgnoreCase)
+                   || valueString.StartsWith("0x", StringComparison.OrdinalIgnoreCase)
+                   || valueString.StartsWith("16#", StringComparison.OrdinalIgnoreCase)
+                   || valueString.StartsWith("#x", StringComparison.OrdinalIgnoreCase);
         }
 
 
